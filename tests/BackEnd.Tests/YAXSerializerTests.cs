@@ -19,6 +19,13 @@ public class YAXSerializerTests
         public int Size { get; set; } = 7;
     }
 
+    public class Typed
+    {
+        public int? Count { get; set; }
+
+        public YAXExceptionTypes Kind { get; set; }
+    }
+
     [Fact]
     public void DefaultOptions_WarnAndKeepOriginalValues()
     {
@@ -51,6 +58,20 @@ public class YAXSerializerTests
         Assert.Equal(YAXExceptionTypes.Error, serializer.ParsingErrors[0].Value);
         Assert.Null(sample.Name);
         Assert.Equal(16, sample.Size);
+    }
+
+    [Fact]
+    public void NullableAndEnumValues_AreReadAndBadNamesRecorded()
+    {
+        var serializer = new YAXSerializer(typeof(Typed), YAXExceptionHandlingPolicies.DoNotThrow);
+
+        var typed = (Typed)serializer.Deserialize("<typed><Count>5</Count><Kind>Error</Kind></typed>");
+
+        Assert.Equal(0, serializer.ParsingErrors.Count);
+        Assert.Equal(5, typed.Count);
+        Assert.Equal(YAXExceptionTypes.Error, typed.Kind);
+        serializer.Deserialize("<typed><Count>5</Count><Kind>Red</Kind></typed>");
+        Assert.Equal(1, serializer.ParsingErrors.Count);
     }
 
     [Fact]

@@ -105,7 +105,8 @@ public class YAXSerializer
                     : element.Elements());
             property.SetValue(target, value);
         }
-        catch (Exception ex) when (ex is FormatException or OverflowException or InvalidCastException)
+        catch (Exception ex) when (ex is FormatException or OverflowException or InvalidCastException
+            or ArgumentException)
         {
             OnPropertyError(target, property, $"Element <{name}> has a bad value: {ex.Message}", ex);
         }
@@ -113,10 +114,14 @@ public class YAXSerializer
 
     private object ReadValue(Type type, XElement element)
     {
+        type = Nullable.GetUnderlyingType(type) ?? type;
         if (!typeof(IConvertible).IsAssignableFrom(type))
             return ReadObject(type, element);
 
         var text = element.Value;
+        if (type.IsEnum)
+            return Enum.Parse(type, text);
+
         switch (Type.GetTypeCode(type))
         {
             case TypeCode.Byte:
