@@ -17,11 +17,11 @@ public static class MyYAXSerializerHelper
         if (errors.Count > 0)
         {
             var msgBuilder = new StringBuilder();
-            _ = msgBuilder.AppendLine(exMsg);
+            msgBuilder.AppendLine(exMsg);
             for (var i = 0; i < errors.Count; i++)
             {
                 var pair = errors[i];
-                _ = msgBuilder.AppendLine(pair.Value + ": " + pair.Key.Message);
+                msgBuilder.AppendLine(pair.Value + ": " + pair.Key.Message);
             }
 
             Console.Error.WriteLine(msgBuilder.ToString());
